@@ -10,8 +10,10 @@ public class TutorialPortal : MonoBehaviour
     public Transform portalDest;
     private void OnTriggerEnter(Collider collision)
     {
-        // Nothing filters what entered, so every collider starts its own routine.
-        StartCoroutine(TeleportRoutine());
+        if (collision.CompareTag("Player"))
+        {
+            StartCoroutine(TeleportRoutine());
+        }
     }
 
     IEnumerator TeleportRoutine()
