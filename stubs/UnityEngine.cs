@@ -176,7 +176,7 @@ public static class Engine
     static List<MonoBehaviour> Running() => objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).Where(IsRunning).ToList();
 
     static bool IsRunning(MonoBehaviour behaviour) =>
-        !behaviour.destroyed && behaviour.enabled && behaviour.awoken && behaviour.gameObject.activeInHierarchy;
+        !behaviour.destroyed && behaviour.enabled && behaviour.gameObject.activeInHierarchy;
 
     internal static void Enable(GameObject obj)
     {

@@ -16,14 +16,9 @@ public class RandomizerTests : SceneTest
         Random.InitState(3);
         RandomizedTile tile = new RandomizedTile { sprites = new[] { Weighted(a, 1), Weighted(never, 0), Weighted(b, 0.5f) } };
         TileData data = default;
-        Sprite[] given = Enumerable.Range(0, 300).Select(_ =>
-        {
-            tile.GetTileData(default, new ITilemap(), ref data);
-            return data.sprite;
-        }).ToArray();
+        Sprite[] given = Enumerable.Range(0, 300).Select(_ => { tile.GetTileData(default, null, ref data); return data.sprite; }).ToArray();
+        Assert.True(given.Count(sprite => sprite == a) > given.Count(sprite => sprite == b) && given.Contains(b));
         Assert.DoesNotContain(never, given);
-        Assert.True(given.Count(sprite => sprite == a) > given.Count(sprite => sprite == b));
-        Assert.Contains(b, given);
     }
 
     [Fact]
@@ -35,7 +30,7 @@ public class RandomizerTests : SceneTest
             renderer.sprite = a;
             SpriteRandomizer randomizer = renderer.gameObject.AddComponent<SpriteRandomizer>();
             randomizer.sprites = new[] { chosen };
-            randomizer.spriteContainers = weighted ?? new RandomSpriteContainer[0];
+            randomizer.spriteContainers = weighted;
             randomizer.trueRandom = weighted == null;
             randomizer.spriteCanBeNull = spriteCanBeNull;
             Frames(1);

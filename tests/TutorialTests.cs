@@ -126,6 +126,7 @@ public class TutorialTests : SceneTest
         second.triggerButtonName = string.Empty;
         second.nextTooltip = third.gameObject;
         third.nextTooltip = new GameObject();
+        third.gameObject.SetActive(false);
         Frames(1);
         Assert.False(tutorialEvent.gameObject.activeSelf || second.gameObject.activeSelf);
 
@@ -205,6 +206,7 @@ public class TutorialTests : SceneTest
         Assert.True(player.transform.position == default && player.canMove);
 
         Enter(portal, player.GetComponent<Collider>());
+        Input.SetAxis("Horizontal", 1);
         Frames(1);
         Assert.Equal(new[] { "Active" }, animator.played);
         Assert.False(head.enabled || player.canMove);
@@ -216,7 +218,6 @@ public class TutorialTests : SceneTest
 
         Frames(10);
         Assert.True(head.enabled && player.canMove && camera.position == new Vector3(0, 0, -10));
-        Input.SetAxis("Horizontal", 1);
         Frames(1);
         Assert.True(player.transform.position.x > 20);
     }
