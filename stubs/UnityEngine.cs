@@ -7,7 +7,7 @@ using System.Reflection;
 
 namespace UnityEngine;
 
-#pragma warning disable CS0660, CS0661 // equality is by reference, as in Unity
+#pragma warning disable CS0660, CS0661
 public class Object
 {
     public string name;

@@ -4,9 +4,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>
-/// Each test starts from an empty scene and builds what it needs as the level's scene joins it.
-/// </summary>
+/// <summary>Each test starts from an empty scene and joins what it needs as the level's scene does.</summary>
 public abstract class SceneTest
 {
     protected SceneTest() => Engine.Reset();
@@ -25,7 +23,7 @@ public abstract class SceneTest
         for (int i = 0; i < count; i++) Engine.Frame(deltaTime);
     }
 
-    /// <summary>The Manager with its Player (a Head with a six-faced die) and its CameraController.</summary>
+    /// <summary>The Manager with its Player (a Head with a six-faced die) and camera.</summary>
     protected static Player MakePlayer()
     {
         Player player = Make<Collider>("Player").gameObject.AddComponent<Player>();

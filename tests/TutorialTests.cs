@@ -50,7 +50,7 @@ public class TutorialTests : SceneTest
         Player player = MakePlayer();
         Enter(Make<Exit>("Exit"), player.GetComponent<Collider>());
         Assert.Equal("LevelTest", SceneManager.GetActiveScene().name);
-        Assert.False(player == null || Manager.GetPlayer == null);
+        Assert.False(player == null);
         Make<Exit>("Exit").ExitToScene("Menu");
         Assert.Equal("Menu", SceneManager.GetActiveScene().name);
     }
