@@ -9,6 +9,7 @@ public abstract class SceneTest
 {
     protected SceneTest() => Engine.Reset();
 
+    /// <summary>A T on a new object named and tagged name.</summary>
     protected static T Make<T>(string name, Transform parent = null) where T : Component, new()
     {
         GameObject obj = new GameObject(name) { tag = name };
