@@ -1,5 +1,5 @@
-// Plays the Unity engine's part: builds the tutorial level's scene in code (blank sprites for art),
-// runs frames, does the player's and physics' part, and prints what a player would see.
+// Plays the Unity engine's part: builds the tutorial scene in code (blank sprites for art), runs
+// frames, does the player's and physics' part, and prints what a player would see.
 using System.Linq;
 using UnityEngine;
 

@@ -1,5 +1,4 @@
-// Stand-in for the Unity engine, not the engine: only the members that the scripts call, and a tiny
-// player loop (Engine) that the example and the tests run in place of the Unity player.
+// Stand-in for the Unity engine, not the engine: the members the scripts call and a tiny player loop (Engine).
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;

@@ -206,6 +206,7 @@ public class TutorialTests : SceneTest
         Assert.True(player.transform.position == default && player.canMove);
 
         Enter(portal, player.GetComponent<Collider>());
+        Enter(portal, player.GetComponent<Collider>());
         Input.SetAxis("Horizontal", 1);
         Frames(1);
         Assert.Equal(new[] { "Active" }, animator.played);

@@ -22,6 +22,7 @@ public class EnemyIndicatorRemoval : MonoBehaviour
             {
                 Destroy(killList[i].gameObject);
             }
+            killList.Clear();
         }
     }
 }

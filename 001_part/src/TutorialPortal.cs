@@ -8,10 +8,12 @@ public class TutorialPortal : MonoBehaviour
     public Sprite LitSprite;
 
     public Transform portalDest;
+    private bool teleporting;
     private void OnTriggerEnter(Collider collision)
     {
-        if (collision.CompareTag("Player"))
+        if (collision.CompareTag("Player") && !teleporting)
         {
+            teleporting = true;
             StartCoroutine(TeleportRoutine());
         }
     }
@@ -45,6 +47,7 @@ public class TutorialPortal : MonoBehaviour
         yield return new WaitForSeconds(1);
 
         Manager.GetPlayer.currentHead.hideHead = false;
+        teleporting = false;
     }
 
     private void Start()
