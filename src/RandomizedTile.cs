@@ -15,7 +15,7 @@ public class RandomizedTile : Tile {
         // Scales the weights so they sum to sprites.Length, e.g. weights 0.5 and 1.5 with two
         // sprites give mlt 1, so slots are 0.5 and 1.5 wide.
         float mlt = sprites.Length / val;
-        float rnd = Random.Range(0f, (float)sprites.Length);
+        float rnd = Random.Range(0f, sprites.Length);
         val = 0;
         
         bool calc = false;

@@ -65,8 +65,7 @@ public class SavingRandomLines : MonoBehaviour
 
     void SetSpecificLine(string line)
     {
-        string newLine = line;
-        tm.text = newLine;
+        tm.text = line;
 
         timeline.time = 0;
         timeline.Play();

@@ -22,7 +22,7 @@ public class SpriteRandomizer : MonoBehaviour {
             // Weights are rescaled to total spriteContainers.Length so they line up with the roll
             // range below.
             float mlt = spriteContainers.Length / val;
-            float rnd = Random.Range(0f, (float)spriteContainers.Length);
+            float rnd = Random.Range(0f, spriteContainers.Length);
             val = 0;
             
             bool calc = false;
