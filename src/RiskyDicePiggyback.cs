@@ -9,20 +9,20 @@ public class RiskyDicePiggyback : MonoBehaviour
     /// <summary>
     /// Must sit on the same object as RewardDice, whose playerNear gates the interaction.
     /// </summary>
-    RewardDice parentScript;
+    RewardDice rewardDice;
 
     bool done;
 
     void Start()
     {
-        parentScript = GetComponent<RewardDice>();
+        rewardDice = GetComponent<RewardDice>();
         nextTooltip.SetActive(false);
     }
 
     void Update()
     {
         // done makes sure only the first interaction starts the timer.
-        if (!done && parentScript.playerNear && Input.GetButtonDown("Interact"))
+        if (!done && rewardDice.playerNear && Input.GetButtonDown("Interact"))
         {
             done = true;
             StartCoroutine(TimedEvent());
